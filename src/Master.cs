@@ -52,6 +52,8 @@ using System;
 		}
 	}
 
+	public delegate void LoadLicenseHandler(byte[] license);
+
 	public static event LoadLicenseHandler LoadLicenseEvent;
 
 	/// <summary>
@@ -64,6 +66,8 @@ using System;
 			LoadLicenseEvent(license);
 		}
 	}
+
+	public delegate bool ReactivateLicenseHandler(string code);
 
 	public static event ReactivateLicenseHandler ReactivateLicenseEvent;
 

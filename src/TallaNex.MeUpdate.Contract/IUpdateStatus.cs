@@ -1,0 +1,5 @@
+namespace TallaNex.MeUpdate.Contract
+{
+	public interface IUpdateStatus {
+	}
+}

@@ -1,0 +1,10 @@
+namespace TallaNex.MeUpdate.ServiceLib
+{
+	public class Utility {
+		public enum UpdateStatusTypeEnum {
+		}
+
+		public enum UpdateButtonTypeEnum {
+		}
+	}
+}
