@@ -13,7 +13,7 @@ namespace TallaNex.MeUpdate.ServiceLib
 		public bool LazyCreation { get; set; }
 
 		/// <summary>
-		/// Adds the service to the parent container as well, where the parent is one.
+		/// Adds the service to the parent container, where the parent is one; the provider finds it there.
 		/// </summary>
 		public bool Promote { get; set; }
 	}
