@@ -17,10 +17,10 @@ internal class NativeLoader
 	internal static System.DateTime StoredDate;
 
 	[DllImport("TallaNex.MeUpdate.Component_nat.dll", EntryPoint="j", CallingConvention=CallingConvention.Cdecl, SetLastError=true, CharSet=CharSet.Unicode)]
-	internal static extern bool RegisterModuleFallback([MarshalAs(UnmanagedType.BStr)] string path, int baseAddress);
+	internal static extern bool RegisterModuleFallback([MarshalAs(UnmanagedType.BStr)] string path, IntPtr baseAddress);
 
 	[DllImport("TallaNex.MeUpdate.Component_nat.dll", EntryPoint="k", CallingConvention=CallingConvention.Cdecl, SetLastError=true, CharSet=CharSet.Unicode)]
-	internal static extern bool RegisterModule([MarshalAs(UnmanagedType.BStr)] string path, int baseAddress);
+	internal static extern bool RegisterModule([MarshalAs(UnmanagedType.BStr)] string path, IntPtr baseAddress);
 
 	[DllImport("TallaNex.MeUpdate.Component_nat.dll", EntryPoint="l", CallingConvention=CallingConvention.Cdecl, SetLastError=true, CharSet=CharSet.Unicode)]
 	internal static extern void LoadModule([MarshalAs(UnmanagedType.BStr)] string path);
@@ -93,7 +93,7 @@ internal class NativeLoader
 			   // module matches or the native call throws.
 			   moduleRegistered = true;
 			   string Upath = typeof(NativeLoader).Assembly.Location.ToString();
-			   int UbaseAddr = 0;
+			   IntPtr UbaseAddr = IntPtr.Zero;
 			   System.Diagnostics.Process currentProc = System.Diagnostics.Process.GetCurrentProcess();
 				
 			   // Looks for this assembly among the loaded modules so that its base address can be
@@ -104,9 +104,7 @@ internal class NativeLoader
 				   {
 					   if (currentProc.Modules[i].FileName.ToString() == Upath.ToString()) 
 					   {
-						   // ToInt32 throws OverflowException when the address does not fit in 32
-						   // bits, for example in a 64-bit process.
-						   UbaseAddr = currentProc.Modules[i].BaseAddress.ToInt32();
+						   UbaseAddr = currentProc.Modules[i].BaseAddress;
 
 						   bool b3tGoOnNat, b3tGoOn;
 
@@ -144,6 +142,7 @@ internal class NativeLoader
 
 				   }
 			   }
+			   currentProc.Dispose();
 
             }
 	   }

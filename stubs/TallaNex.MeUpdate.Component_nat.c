@@ -13,12 +13,12 @@ void l(BSTR path)
 {
 }
 
-int32_t k(BSTR path, int32_t baseAddress)
+int32_t k(BSTR path, intptr_t baseAddress)
 {
 	return 0;
 }
 
-int32_t j(BSTR path, int32_t baseAddress)
+int32_t j(BSTR path, intptr_t baseAddress)
 {
 	return 0;
 }
