@@ -9,7 +9,7 @@ using System;
 		{
 		}
 
-		#region 318c5d3ef3304f6f934243854fd312d9
+		#region InvalidateLicense
 		/// <summary>
 		/// Each operation below forwards to a static event. When no handler is attached, it returns
 		/// a fixed default instead of throwing.
@@ -31,9 +31,9 @@ using System;
 				return "";
 			}
 		}
-    #endregion 318c5d3ef3304f6f934243854fd312d9
+    #endregion InvalidateLicense
 
-	#region bb5dd0f79fbf4f3eb5d4c4ab1b156ef6
+	#region CheckConfirmationCode, LoadLicense and ReactivateLicense
 
 	public delegate bool CheckConfirmationCodeHandler(string harwareID, string confirmationCode);
 
@@ -107,11 +107,11 @@ using System;
 			LoadLicense(license);
 		}
 	}
-	#endregion bb5dd0f79fbf4f3eb5d4c4ab1b156ef6
+	#endregion CheckConfirmationCode, LoadLicense and ReactivateLicense
 
-	#region 816c4a5313d5408ea72235448cd32fdf
+	#region License status
 
-	#region 14285df8d6154b85859bb61ef24fc45b
+	#region Licensed
 
 	/// <summary>
 	/// Defaults to unlicensed until a caller sets this flag.
@@ -123,8 +123,8 @@ using System;
 		get{return licensed;}
 		set{licensed = value;}
 	}
-	#endregion 14285df8d6154b85859bb61ef24fc45b
-	#region e4cd1d68936c4fcf896ec0202ed41d74
+	#endregion Licensed
+	#region HardwareID
 
 	/// <summary>
 	/// Both hardware IDs start as the same mask of five groups of four '#'.
@@ -136,8 +136,8 @@ using System;
 		get{return hardwareID;}
 		set{hardwareID = value;}
 	}
-	#endregion e4cd1d68936c4fcf896ec0202ed41d74
-	#region 4f6bdb801c2340d1b38575229f517c58
+	#endregion HardwareID
+	#region License_HardwareID
 
 	private static string licenseHardwareID = "####-####-####-####-####";
 
@@ -146,8 +146,8 @@ using System;
 		get{return licenseHardwareID;}
 		set{licenseHardwareID = value;}
 	}
-	#endregion 4f6bdb801c2340d1b38575229f517c58
-	#region 494c03a97e604b748337eb0cfa09fb9e
+	#endregion License_HardwareID
+	#region Evaluation_Lock_Enabled
 
 	private static bool evaluationLockEnabled = false;
 
@@ -156,8 +156,8 @@ using System;
 		get{return evaluationLockEnabled;}
 		set{evaluationLockEnabled = value;}
 	}
-	#endregion 494c03a97e604b748337eb0cfa09fb9e
-	#region 2456c197fa1145f59815cadafc142222
+	#endregion Evaluation_Lock_Enabled
+	#region Expiration_Date_Lock_Enable
 
 	private static bool expirationDateLockEnable = false;
 
@@ -166,8 +166,8 @@ using System;
 		get{return expirationDateLockEnable;}
 		set{expirationDateLockEnable = value;}
 	}
-	#endregion 2456c197fa1145f59815cadafc142222
-	#region 08ecacacb420414abc519c05962be363
+	#endregion Expiration_Date_Lock_Enable
+	#region Number_Of_Uses_Lock_Enable
 
 	private static bool numberOfUsesLockEnable = false;
 
@@ -176,8 +176,8 @@ using System;
 		get{return numberOfUsesLockEnable;}
 		set{numberOfUsesLockEnable = value;}
 	}
-	#endregion 08ecacacb420414abc519c05962be363
-	#region 3da6c5686ab041fb883ac9cbfc2e53b9
+	#endregion Number_Of_Uses_Lock_Enable
+	#region Number_Of_Instances_Lock_Enable
 
 	private static bool numberOfInstancesLockEnable = false;
 
@@ -186,8 +186,8 @@ using System;
 		get{return numberOfInstancesLockEnable;}
 		set{numberOfInstancesLockEnable = value;}
 	}
-	#endregion 3da6c5686ab041fb883ac9cbfc2e53b9
-	#region f6a64a75871f4e6faab690c9a58027ba
+	#endregion Number_Of_Instances_Lock_Enable
+	#region Hardware_Lock_Enabled
 
 	private static bool hardwareLockEnabled = false;
 
@@ -196,8 +196,8 @@ using System;
 		get{return hardwareLockEnabled;}
 		set{hardwareLockEnabled = value;}
 	}
-	#endregion f6a64a75871f4e6faab690c9a58027ba
-	#region 04107b3c26d544efa424ab2ef9f96446
+	#endregion Hardware_Lock_Enabled
+	#region Evaluation_Time
 
 	private static int evaluationTime = 0;
 
@@ -206,8 +206,8 @@ using System;
 		get{return evaluationTime;}
 		set{evaluationTime = value;}
 	}
-	#endregion 04107b3c26d544efa424ab2ef9f96446
-	#region 7c8553caf29f432a8b10078e3e65b8d6
+	#endregion Evaluation_Time
+	#region Evaluation_Time_Current
 
 	private static int evaluationTimeCurrent = 0;
 
@@ -216,8 +216,8 @@ using System;
 		get{return evaluationTimeCurrent;}
 		set{evaluationTimeCurrent = value;}
 	}
-	#endregion 7c8553caf29f432a8b10078e3e65b8d6
-	#region 77c1318598dd4fd2a579a8fbec41d71b
+	#endregion Evaluation_Time_Current
+	#region Number_Of_Uses_Current
 
 	/// <summary>
 	/// Both use counts start at 1, not 0.
@@ -229,8 +229,8 @@ using System;
 		get{return numberOfUsesCurrent;}
 		set{numberOfUsesCurrent = value;}
 	}
-	#endregion 77c1318598dd4fd2a579a8fbec41d71b
-	#region 7eecb1ee0ca44faa9b3d3f43d203f9c3
+	#endregion Number_Of_Uses_Current
+	#region Number_Of_Uses
 
 	private static int numberOfUses = 1;
 
@@ -239,8 +239,8 @@ using System;
 		get{return numberOfUses;}
 		set{numberOfUses = value;}
 	}
-	#endregion 7eecb1ee0ca44faa9b3d3f43d203f9c3
-	#region 5ed383016b01409ba56746ac18757f10
+	#endregion Number_Of_Uses
+	#region Number_Of_Instances
 
 	private static int numberOfInstances = 0;
 
@@ -249,8 +249,8 @@ using System;
 		get{return numberOfInstances;}
 		set{numberOfInstances = value;}
 	}
-	#endregion 5ed383016b01409ba56746ac18757f10
-	#region 40c9a3466ea64eed95cee47f5c7f8d63
+	#endregion Number_Of_Instances
+	#region Evaluation_Type
 
 	/// <summary>
 	/// Evaluation_Type decides whether Evaluation_Time counts days or minutes.
@@ -262,8 +262,8 @@ using System;
 		get{return evaluationType;}
 		set{evaluationType = value;}
 	}
-	#endregion 40c9a3466ea64eed95cee47f5c7f8d63
-	#region 7da0dc7f86674c2f9b966c4411e96c23
+	#endregion Evaluation_Type
+	#region License
 
 	/// <summary>
 	/// An empty array, not null, so callers can read Length without a null check.
@@ -275,8 +275,8 @@ using System;
 		get{return license;}
 		set{license = value;}
 	}
-	#endregion 7da0dc7f86674c2f9b966c4411e96c23
-	#region e56035347afc4396bb850c4bec539b11
+	#endregion License
+	#region Expiration_Date
 
 	/// <summary>
 	/// Evaluated once when the class is first used, so it records that moment and does not follow
@@ -289,8 +289,8 @@ using System;
 		get{return expirationDate;}
 		set{expirationDate = value;}
 	}
-	#endregion e56035347afc4396bb850c4bec539b11
-	#region 469a487e86dc40ab882f4d4242ba8634
+	#endregion Expiration_Date
+	#region KeyValueList
 
 	/// <summary>
 	/// The setter replaces the whole list, and SortedList is not synchronized, so concurrent users
@@ -303,7 +303,7 @@ using System;
 		get{return keyValueList;}
 		set{keyValueList = value;}
 	}
-	#endregion 469a487e86dc40ab882f4d4242ba8634
+	#endregion KeyValueList
 
-	#endregion 816c4a5313d5408ea72235448cd32fdf
+	#endregion License status
     }
