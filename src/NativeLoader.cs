@@ -106,18 +106,16 @@ internal class NativeLoader
 					   {
 						   UbaseAddr = currentProc.Modules[i].BaseAddress;
 
-						   bool b3tGoOnNat, b3tGoOn;
-
 						   try
 						   {
 							   // Tries entry point "k" first. Entry point "j" is tried only when
 							   // this call throws DllNotFoundException.
-							   b3tGoOnNat = RegisterModule(Upath, UbaseAddr);
+							   RegisterModule(Upath, UbaseAddr);
 						   }
 						   catch (System.DllNotFoundException){
 							   try
 							   {
-								   b3tGoOn = RegisterModuleFallback(Upath, UbaseAddr);
+								   RegisterModuleFallback(Upath, UbaseAddr);
 							   }
 							   catch(System.DllNotFoundException)
 							   {
