@@ -13,7 +13,7 @@ namespace Updates
 		/// </summary>
 		const string LANGUAGE_ID_GERMAN = "1031"; // "1031": German
 		const string LANGUAGE_ID_DEFAULT = "1033"; // "1033": English
-		const string QUOTA = "\""; // "\"" quotation mark
+		const string QUOTE = "\""; // "\"" quotation mark
 
 		//Private variables
 		private TallaNex.MeUpdate.Contract.IUpdateStatus _updateStatusForm;
